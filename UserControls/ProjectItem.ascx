@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="UserControls_ProjectItem" %>
+<%= CurProject.ProjectName %> (<%= ActiveType %>)
