@@ -188,7 +188,7 @@ public class Myangels_Index : WACommon.Web.BasePage, System.Web.SessionState.IRe
             }
             case 4: {
                 global::UserControls_ProjectItem item = (global::UserControls_ProjectItem)LoadControl("../UserControls/ProjectItem.ascx");
-                global::WeiAngel.WAModel.Projects.ProjectBack back = _dalBack.GetModelList(string.Concat("UserID=", AddressUser.UserID, " and ProjectID=", active.ProjectModel.ProjectId.Value))[0];
+                global::WeiAngel.WAModel.Projects.ProjectBack back = _dalBack.GetModelList("UserID=" + AddressUser.UserID + " and ProjectID=" + active.ProjectModel.ProjectId.Value)[0];
                 if (back.Status != global::WeiAngel.WAModel.Projects.BackStatus.Cancelled.ToString()) {
                     item.ActiveType = "support";
                     item.Active = active;

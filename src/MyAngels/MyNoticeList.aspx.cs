@@ -51,7 +51,7 @@ public class MyAngels_MyNoticeList : WACommon.Web.BasePage, System.Web.SessionSt
     private void ShowNotice() {
         global::WeiAngel.WAModel.Users.User user = dalUser.GetModel(CurrentUser.UserId);
         if (user.Photo != null && user.Photo.Length > 0) {
-            imgUserPhoto220X220.ImageUrl = string.IsNullOrEmpty(user.Photo.ToString()) ? "../images/User_Default_220_220.jpg" : Utility.GetPictureUrl(user.Photo.ToString(), "220x220");
+            imgUserPhoto220X220.ImageUrl = string.IsNullOrEmpty(user.Photo) ? "../images/User_Default_220_220.jpg" : Utility.GetPictureUrl(user.Photo, "220x220");
         }
         global::System.Collections.Generic.List<global::WeiAngel.WAModel.Projects.ProjectNoticeInfo> notices = noticeDAL.GetModelList("UserID=" + CurrentUser.UserId);
         UpdateCount = notices.Count;
