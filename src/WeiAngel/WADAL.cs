@@ -66,8 +66,8 @@ namespace WeiAngel.WADAL {
 
 namespace WeiAngel.WADAL.Users {
     public class User {
-        public Model.Users.User GetModel(int UserID) {
-            return DbHelperSQL.GetModel<Model.Users.User>("select * from Users where UserID=@p0", UserID);
+        public Model.Users.User GetModel(int userId) {
+            return DbHelperSQL.GetModel<Model.Users.User>("select * from Users where UserID=@p0", userId);
         }
 
         public Model.Users.User GetUserInfoByAddress(string address) {
@@ -159,14 +159,14 @@ namespace WeiAngel.WADAL.Projects {
     }
 
     public class ProjectUpdate {
-        public Model.Projects.ProjectUpdate GetModel(int ProjectUpdateID) {
-            return DbHelperSQL.GetModel<Model.Projects.ProjectUpdate>("select * from ProjectUpdate where ProjectUpdateID=@p0", ProjectUpdateID);
+        public Model.Projects.ProjectUpdate GetModel(int projectUpdateId) {
+            return DbHelperSQL.GetModel<Model.Projects.ProjectUpdate>("select * from ProjectUpdate where ProjectUpdateID=@p0", projectUpdateId);
         }
     }
 
     public class ProjectComment {
-        public Model.Projects.ProjectComment GetModel(int CommentID) {
-            return DbHelperSQL.GetModel<Model.Projects.ProjectComment>("select * from ProjectComment where CommentID=@p0", CommentID);
+        public Model.Projects.ProjectComment GetModel(int commentId) {
+            return DbHelperSQL.GetModel<Model.Projects.ProjectComment>("select * from ProjectComment where CommentID=@p0", commentId);
         }
     }
 }
